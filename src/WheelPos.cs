@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Names the four wheel corners.
+/// </summary>
+public enum WheelPos {
+	FRONT_LEFT,
+	FRONT_RIGHT,
+	REAR_LEFT,
+	REAR_RIGHT
+}
