@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows level N's button and hides its locked placeholder nolevelN once LevelProgress.los reaches
+/// Shows level N's button and hides its locked placeholder nolevelN once LevelProgress.LevelProgress2 reaches
 /// N. Level 1 has no pair, so it is always open.
 /// </summary>
 public class LevelMenu: MonoBehaviour {
@@ -53,82 +53,82 @@ public class LevelMenu: MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Checks are independent, so with los = 5 levels 2 to 5 open and 6 to 20 stay locked; los
+		// Checks are independent, so with LevelProgress2 = 5 levels 2 to 5 open and 6 to 20 stay locked; LevelProgress2
 		// above 20 opens all.
-		if (LevelProgress.los>=2){
+		if (LevelProgress.LevelProgress2>=2){
 			level2.SetActive(true);
 			nolevel2.SetActive(false);
 		}
-		if (LevelProgress.los>=3){
+		if (LevelProgress.LevelProgress2>=3){
 			level3.SetActive(true);
 			nolevel3.SetActive(false);
 		}
-		if (LevelProgress.los>=4){
+		if (LevelProgress.LevelProgress2>=4){
 			level4.SetActive(true);
 			nolevel4.SetActive(false);
 		}
-		if (LevelProgress.los>=5){
+		if (LevelProgress.LevelProgress2>=5){
 			level5.SetActive(true);
 			nolevel5.SetActive(false);
 		}
-		if (LevelProgress.los>=6){
+		if (LevelProgress.LevelProgress2>=6){
 			level6.SetActive(true);
 			nolevel6.SetActive(false);
 		}
-		if (LevelProgress.los>=7){
+		if (LevelProgress.LevelProgress2>=7){
 			level7.SetActive(true);
 			nolevel7.SetActive(false);
 		}
-		if (LevelProgress.los>=8){
+		if (LevelProgress.LevelProgress2>=8){
 			level8.SetActive(true);
 			nolevel8.SetActive(false);
 		}
-		if (LevelProgress.los>=9){
+		if (LevelProgress.LevelProgress2>=9){
 			level9.SetActive(true);
 			nolevel9.SetActive(false);
 		}
-		if (LevelProgress.los>=10){
+		if (LevelProgress.LevelProgress2>=10){
 			level10.SetActive(true);
 			nolevel10.SetActive(false);
 		}
 		
-		if (LevelProgress.los>=11){
+		if (LevelProgress.LevelProgress2>=11){
 			level11.SetActive(true);
 			nolevel11.SetActive(false);
 		}
-		if (LevelProgress.los>=12){
+		if (LevelProgress.LevelProgress2>=12){
 			level12.SetActive(true);
 			nolevel12.SetActive(false);
 		}
-		if (LevelProgress.los>=13){
+		if (LevelProgress.LevelProgress2>=13){
 			level13.SetActive(true);
 			nolevel13.SetActive(false);
 		}
-		if (LevelProgress.los>=14){
+		if (LevelProgress.LevelProgress2>=14){
 			level14.SetActive(true);
 			nolevel14.SetActive(false);
 		}
-		if (LevelProgress.los>=15){
+		if (LevelProgress.LevelProgress2>=15){
 			level15.SetActive(true);
 			nolevel15.SetActive(false);
 		}
-		if (LevelProgress.los>=16){
+		if (LevelProgress.LevelProgress2>=16){
 			level16.SetActive(true);
 			nolevel16.SetActive(false);
 		}
-		if (LevelProgress.los>=17){
+		if (LevelProgress.LevelProgress2>=17){
 			level17.SetActive(true);
 			nolevel17.SetActive(false);
 		}
-		if (LevelProgress.los>=18){
+		if (LevelProgress.LevelProgress2>=18){
 			level18.SetActive(true);
 			nolevel18.SetActive(false);
 		}
-		if (LevelProgress.los>=19){
+		if (LevelProgress.LevelProgress2>=19){
 			level19.SetActive(true);
 			nolevel19.SetActive(false);
 		}
-		if (LevelProgress.los>=20){
+		if (LevelProgress.LevelProgress2>=20){
 			level20.SetActive(true);
 			nolevel20.SetActive(false);
 		}
