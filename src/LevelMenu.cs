@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows level N's button and hides its locked placeholder nolevelN once LevelProgress.LevelProgress2 reaches
-/// N. Level 1 has no pair, so it is always open.
+/// Shows level N's button and hides its locked placeholder nolevelN once the saved progress,
+/// LevelProgress.LevelProgress2, reaches N. Level 1 has no pair, so it is always open.
 /// </summary>
 public class LevelMenu: MonoBehaviour {
 	public GameObject level2;
@@ -53,8 +53,8 @@ public class LevelMenu: MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Checks are independent, so with LevelProgress2 = 5 levels 2 to 5 open and 6 to 20 stay locked; LevelProgress2
-		// above 20 opens all.
+		// Checks are independent, so with progress 5 levels 2 to 5 open and 6 to 20 stay locked;
+		// progress above 20 opens all.
 		if (LevelProgress.LevelProgress2>=2){
 			level2.SetActive(true);
 			nolevel2.SetActive(false);
