@@ -9,13 +9,13 @@ public class FPSDisplayScript : MonoBehaviour
 
     void Start()
     {
-        timeA = Time.timeSinceLevelLoad;
+        timeA = Time.time;
         DontDestroyOnLoad(this);
     }
 
     void Update()
     {
-        if (Time.timeSinceLevelLoad - timeA <= 1)
+        if (Time.time - timeA <= 1)
         {
             fps++;
         }
@@ -24,7 +24,7 @@ public class FPSDisplayScript : MonoBehaviour
             // Frames are counted over a window just over one second; the added one is the frame
             // that closes it.
             lastFPS = fps + 1;
-            timeA = Time.timeSinceLevelLoad;
+            timeA = Time.time;
             fps = 0;
         }
     }

@@ -101,7 +101,6 @@ public class LevelProgress : MonoBehaviour
 			// curLevel changes as soon as the load starts, before the new scene exists.
 			curLevel=level;
 			Time.timeScale=1.0f;
-			isLoading=false;
 		}
 	}
 	
@@ -135,7 +134,7 @@ public class LevelProgress : MonoBehaviour
 		
 		// The loading screen must carry the Loading tag to be removed here.
 		DestroyImmediate(GameObject.FindWithTag("Loading"));
-		
+		isLoading=false;
 	}
 	
 	public void incLos()

@@ -162,8 +162,7 @@ public class MenuControl : MonoBehaviour
                 Application.OpenURL(moreGamesURL);
                 break;
 			case "rate":
-                // The bundle ID is appended to the end of the store page address.
-                Application.OpenURL(curGameURL+IAS_Manager.Instance.BundleID);
+                Application.OpenURL(curGameURL);
                 break;
 			// Reloads whatever loadLevel last recorded, which may be a scene name rather than a
 			// number.

@@ -8,7 +8,7 @@ public class GoMenu : MonoBehaviour {
 	        for(int i = 0; i < Input.touchCount; i++) {
 	            if(guiTexture.HitTest(Input.GetTouch(i).position)) {
 					if(Input.GetTouch(i).phase == TouchPhase.Began) {
-						GUI.color = Color.green;
+						guiTexture.color = Color.green;
 						LevelProgress.Instance.loadLevel("Menu");
 					}				
 				}
@@ -16,7 +16,7 @@ public class GoMenu : MonoBehaviour {
 				// The colour reset runs for any ending touch, not just one on this button.
 				if(Input.GetTouch(i).phase == TouchPhase.Ended)
 				{
-						GUI.color = Color.gray;
+						guiTexture.color = Color.gray;
 				}
 			}
 		}

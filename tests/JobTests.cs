@@ -58,6 +58,12 @@ public class JobTests
 		Assert.Equal(2, Count("IAS_Manager.ResetMainBanners()"));
 		Play("wait 3.1");
 		Assert.NotNull(GameObject.Find("io"));
+
+		// A double tap asks twice before the first load ends; the level loads once.
+		LevelProgress.Instance.loadLevel("2");
+		LevelProgress.Instance.loadLevel("2");
+		Play("wait 3.1");
+		Assert.Single(Resources.FindObjectsOfTypeAll<GameObject>(), g => g.name == "io");
 	}
 
 	[Fact]
@@ -68,7 +74,7 @@ public class JobTests
 		IAS_Manager.Instance.BundleID = "bundle";
 		Play("click moregames", "click rate", "click quit", "click next", "click nolevel 2");
 		Assert.Equal(1, Count("OpenURL https://store.example/apps/developer?id=Sample+Studio"));
-		Assert.Equal(1, Count("OpenURL https://store.example/apps/details?id=com.example.helicopterbuildbundle"));
+		Assert.Equal(1, Count("OpenURL https://store.example/apps/details?id=com.example.helicopterbuild"));
 		Assert.Equal(1, Count("Application.Quit"));
 		Assert.Equal(1, Count("Unknown menu control option!"));
 	}

@@ -16,6 +16,7 @@ static class World
 		File.Delete("PlayerPrefs.txt");
 		if (saved > 0) PlayerPrefs.SetInt("los", saved);
 		Time.timeScale = 1;
+		Time.time = 0;
 		Input.acceleration = Vector3.zero;
 		Screen.width = 1024;
 		Screen.height = 768;

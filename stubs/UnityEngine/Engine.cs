@@ -162,7 +162,6 @@ namespace UnityEngine
 		public static void LoadLevel(string name)
 		{
 			foreach (var g in GameObject.all.Where(g => !g.Kept).ToList()) Object.DestroyImmediate(g);
-			Time.timeSinceLevelLoad = 0;
 			scenes[name]();
 		}
 
@@ -189,7 +188,7 @@ namespace UnityEngine
 		{
 			var components = GameObject.all.SelectMany(g => g.components).ToList();
 			var running = routines.ToList();
-			Time.timeSinceLevelLoad += Time.deltaTime;
+			Time.time += Time.deltaTime;
 			foreach (var c in components.Where(c => c.Runs))
 			{
 				if (!c.started)
@@ -209,7 +208,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1.0f;
-		public static float timeSinceLevelLoad;
+		public static float time;
 		public static float deltaTime { get { return timeScale / 60.0f; } }
 	}
 
