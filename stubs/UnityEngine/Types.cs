@@ -152,7 +152,6 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public static Color color;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static void Label(Rect position, string text, GUIStyle style) { }
 	}
