@@ -74,7 +74,7 @@ public class JobTests
 		IAS_Manager.Instance.BundleID = "bundle";
 		Play("click moregames", "click rate", "click quit", "click next", "click nolevel 2");
 		Assert.Equal(1, Count("OpenURL https://store.example/apps/developer?id=Sample+Studio"));
-		Assert.Equal(1, Count("OpenURL https://store.example/apps/details?id=com.example.helicopterbuild"));
+		Assert.Equal(1, Count("OpenURL https://store.example/apps/details?id=com.example.helicopterbuild" + Environment.NewLine));
 		Assert.Equal(1, Count("Application.Quit"));
 		Assert.Equal(1, Count("Unknown menu control option!"));
 	}
