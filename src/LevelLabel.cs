@@ -8,7 +8,7 @@ public class LevelLabel : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Refreshed every frame so the counter follows LevelProgress.LevelProgress2 as it changes.
-		guiText.text = "los "+LevelProgress.LevelProgress2;
+		// Refreshed every frame so the counter follows LevelProgress.los as it changes.
+		guiText.text = "los "+LevelProgress.los;
 	}
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows level N's button and hides its locked placeholder nolevelN once the saved progress,
-/// LevelProgress.LevelProgress2, reaches N. Level 1 has no pair, so it is always open.
+/// Shows level N's button and hides its locked placeholder nolevelN once LevelProgress.los reaches
+/// N. Level 1 has no pair, so it is always open.
 /// </summary>
 public class LevelMenu: MonoBehaviour {
 	public GameObject level2;
@@ -53,82 +53,82 @@ public class LevelMenu: MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Checks are independent, so with progress 5 levels 2 to 5 open and 6 to 20 stay locked;
-		// progress above 20 opens all.
-		if (LevelProgress.LevelProgress2>=2){
+		// Checks are independent, so with los = 5 levels 2 to 5 open and 6 to 20 stay locked; los
+		// above 20 opens all.
+		if (LevelProgress.los>=2){
 			level2.SetActive(true);
 			nolevel2.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=3){
+		if (LevelProgress.los>=3){
 			level3.SetActive(true);
 			nolevel3.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=4){
+		if (LevelProgress.los>=4){
 			level4.SetActive(true);
 			nolevel4.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=5){
+		if (LevelProgress.los>=5){
 			level5.SetActive(true);
 			nolevel5.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=6){
+		if (LevelProgress.los>=6){
 			level6.SetActive(true);
 			nolevel6.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=7){
+		if (LevelProgress.los>=7){
 			level7.SetActive(true);
 			nolevel7.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=8){
+		if (LevelProgress.los>=8){
 			level8.SetActive(true);
 			nolevel8.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=9){
+		if (LevelProgress.los>=9){
 			level9.SetActive(true);
 			nolevel9.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=10){
+		if (LevelProgress.los>=10){
 			level10.SetActive(true);
 			nolevel10.SetActive(false);
 		}
 		
-		if (LevelProgress.LevelProgress2>=11){
+		if (LevelProgress.los>=11){
 			level11.SetActive(true);
 			nolevel11.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=12){
+		if (LevelProgress.los>=12){
 			level12.SetActive(true);
 			nolevel12.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=13){
+		if (LevelProgress.los>=13){
 			level13.SetActive(true);
 			nolevel13.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=14){
+		if (LevelProgress.los>=14){
 			level14.SetActive(true);
 			nolevel14.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=15){
+		if (LevelProgress.los>=15){
 			level15.SetActive(true);
 			nolevel15.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=16){
+		if (LevelProgress.los>=16){
 			level16.SetActive(true);
 			nolevel16.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=17){
+		if (LevelProgress.los>=17){
 			level17.SetActive(true);
 			nolevel17.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=18){
+		if (LevelProgress.los>=18){
 			level18.SetActive(true);
 			nolevel18.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=19){
+		if (LevelProgress.los>=19){
 			level19.SetActive(true);
 			nolevel19.SetActive(false);
 		}
-		if (LevelProgress.LevelProgress2>=20){
+		if (LevelProgress.los>=20){
 			level20.SetActive(true);
 			nolevel20.SetActive(false);
 		}

@@ -8,7 +8,7 @@ using System.Collections;
 public class LevelProgress : MonoBehaviour
 {
 	public int plos;
-	public static int LevelProgress2;
+	public static int los;
 	public string curLevel;
 	public Transform preCloseScreen;
 	public Transform loadingPrefab;
@@ -59,7 +59,7 @@ public class LevelProgress : MonoBehaviour
 	
 	void Update()
 	{
-		plos = LevelProgress2;
+		plos = los;
 		if (Input.GetKeyDown (KeyCode.Escape) && isPreClose==false) {
 			isPreClose=true;
 			Instantiate(preCloseScreen);
@@ -73,16 +73,16 @@ public class LevelProgress : MonoBehaviour
 	{
 	   if (PlayerPrefs.HasKey("los")) 
 	   {
-			LevelProgress2 = PlayerPrefs.GetInt("los");
+			los = PlayerPrefs.GetInt("los");
 	  	}else{
 		   	 // With no save yet, only level 1 is open.
-		   	 LevelProgress2 = 1;
+		   	 los = 1;
 		}
 	}
 	
 	public void updateSaveData()
 	{
-	   PlayerPrefs.SetInt("los", LevelProgress2);
+	   PlayerPrefs.SetInt("los", los);
 	}
 	
 	public void preCloseResume()
@@ -139,13 +139,13 @@ public class LevelProgress : MonoBehaviour
 	
 	public void incLos()
 	{
-		LevelProgress2++;
+		los++;
 		updateSaveData();
 	}
 	
 	public int getLos()
 	{
-		return LevelProgress2;
+		return los;
 	}
 	
 	public bool shouldDisplayFailAd()

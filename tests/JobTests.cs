@@ -15,7 +15,7 @@ public class JobTests
 		Assert.Null(GameObject.Find("level select"));
 		Play("wait 0.2");
 		Assert.Null(GameObject.Find("Loading"));
-		Assert.Equal(1, LevelProgress.LevelProgress2);
+		Assert.Equal(1, LevelProgress.los);
 		Assert.False(Find("level 2").activeSelf);
 		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Assert.Equal(1, Count("Warning: Banner ID has not been set!"));
@@ -40,7 +40,7 @@ public class JobTests
 			Assert.Equal(n > 5, Find("nolevel " + n).activeSelf);
 		}
 		Assert.Equal("los 5", Get<GUIText>("los").text);
-		LevelProgress.LevelProgress2 = 20;
+		LevelProgress.los = 20;
 		Play("wait 0.02");
 		Assert.True(Enumerable.Range(2, 19).All(n => Find("level " + n).activeSelf && !Find("nolevel " + n).activeSelf));
 	}
@@ -119,11 +119,11 @@ public class JobTests
 	{
 		StartLevel(2, saved: 3);
 		Play("open win", "wait 0.02");
-		Assert.Equal(3, LevelProgress.LevelProgress2);
+		Assert.Equal(3, LevelProgress.los);
 		Play("click lvl_next", "wait 3.1", "open win", "wait 0.02");
 		Assert.Equal(4, PlayerPrefs.GetInt("los"));
 		Play("click lvl_restart", "wait 3.1", "open win", "wait 0.02");
-		Assert.Equal(4, LevelProgress.LevelProgress2);
+		Assert.Equal(4, LevelProgress.los);
 	}
 
 	[Fact]
