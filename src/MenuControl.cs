@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Click handler shared by every menu button. The inspector value of screenName picks the action;
@@ -14,7 +13,6 @@ public class MenuControl : MonoBehaviour
 	public Camera camera_disable;
 	public GameObject screen_enable;
 	public GameObject screen_disable;
-	private static Dictionary<string,int> ak;
 
     private string moreGamesURL = "https://store.example/apps/developer?id=Sample+Studio";
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using UnityEngine;
-
 public class SKales : MonoBehaviour 
 {
 	private static float WIDTH = 1024;
