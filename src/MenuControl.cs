@@ -166,7 +166,7 @@ public class MenuControl : MonoBehaviour
 			// number.
 			case "restart":
 				guiTexture.color = Color.white;
-				LevelProgress.Instance.loadLevel(LevelProgress.Instance.curLevel.ToString());
+				LevelProgress.Instance.loadLevel(LevelProgress.Instance.curLevel);
                 break;					
 			// Switches view inside the current scene without loading anything.
 			case "next":
@@ -182,7 +182,7 @@ public class MenuControl : MonoBehaviour
 				LevelProgress.Instance.loadLevel((int.Parse(LevelProgress.Instance.curLevel)+1).ToString());
 				break;
 			case "lvl_restart":
-				LevelProgress.Instance.loadLevel(LevelProgress.Instance.curLevel.ToString());
+				LevelProgress.Instance.loadLevel(LevelProgress.Instance.curLevel);
 				GameObject.Find("Game Manager").GetComponent<IAS_Manager>().ResetMainBanners();
 				break;
 			// Closes the back-key pause dialog and restores normal time.
