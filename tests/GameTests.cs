@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static World;
 
-public class JobTests
+public class GameTests
 {
 	[Fact]
 	public void Boot_WaitsForTheInterstitialThenShowsTheMenu()
